@@ -1,0 +1,119 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Data;
+
+public class TopbarScript : MonoBehaviour,Control.IChangeSceneInterface {
+
+	private static TopbarScript _ins = null;
+	public Text opponentNameText;
+	public Text opponentLevelText;
+	public Text opponentCoinText;
+	public Text totalBetText;
+	public Button settingsBackButton;
+
+	public RectTransform table_selection;
+	public RectTransform ingame;
+	public RectTransform settings;
+
+	public AvatarScript opponentAvatar;
+
+	public static TopbarScript getInstance(){
+		return _ins;
+	}
+
+	public void changeScene(Control.Screens scene,Data.DelayedFunctionDelegate func = null, System.EventArgs args = null){
+		switch (scene) {
+			case Control.Screens.MAIN:
+				GetComponent<SimpleMoveAnimation> ().backward ();
+				this.table_selection.gameObject.SetActive (false);
+				this.ingame.gameObject.SetActive (false);
+				this.settings.gameObject.SetActive (false);
+				break;
+			case Control.Screens.TABLE_SELECTION:
+				this.table_selection.gameObject.SetActive (true);
+			if (MainControlScript.getInstance ().currentScreen == Control.Screens.MAIN)
+				GetComponent<SimpleMoveAnimation> ().forward ();
+				this.ingame.gameObject.SetActive (false);
+				this.settings.gameObject.SetActive (false);
+				break;
+			case Control.Screens.INGAME:
+				this.ingame.gameObject.SetActive (true);
+			if (MainControlScript.getInstance ().currentScreen == Control.Screens.MAIN)
+				GetComponent<SimpleMoveAnimation> ().forward ();
+				this.table_selection.gameObject.SetActive (false);
+				this.settings.gameObject.SetActive (false);
+				break;
+			case Control.Screens.SETTINGS:
+				this.settings.gameObject.SetActive (true);
+			if (MainControlScript.getInstance ().currentScreen == Control.Screens.MAIN)
+				GetComponent<SimpleMoveAnimation> ().forward ();
+				this.table_selection.gameObject.SetActive (false);
+				this.ingame.gameObject.SetActive (false);
+				break;
+		}
+	}
+
+	public void setOpponentInfo(Data.OpponentInfo opponent, Data.TableInfo tableInfo){
+		decimal bil = new decimal(1000000000);
+		decimal mil = new decimal(1000000);
+		decimal thou = new decimal(1000);
+
+		if ((decimal) opponent.coin > bil) {
+			opponentCoinText.text = ((decimal)opponent.coin / bil).ToString ("C1") + "B";
+			opponentCoinText.text = opponentCoinText.text.Substring (1);
+		}
+		else if ((decimal) opponent.coin > mil) {
+			opponentCoinText.text = ((decimal)opponent.coin / mil).ToString ("C1") + "M";
+			opponentCoinText.text = opponentCoinText.text.Substring (1);
+		} else if ((decimal) opponent.coin > thou) {
+			opponentCoinText.text = ((decimal)opponent.coin / thou).ToString ("C1") + "K";
+			opponentCoinText.text = opponentCoinText.text.Substring (1);
+		} else {
+			opponentCoinText.text = ((decimal)opponent.coin).ToString ("C0");
+			opponentCoinText.text = opponentCoinText.text.Substring (1);
+		}
+
+		opponentLevelText.text = tableInfo.level.ToString ();
+		opponentNameText.text = opponent.name;
+		opponentAvatar.setAvatar (opponent.picture_index);
+	}
+
+	public void back(){
+		MainControlScript.getInstance().changeScene (Control.Screens.MAIN);
+		GoogleAnalytics.getInstance ().LogEvent (EventCategory.BUTTON_EVENT, EventActionType.CLICK, "Table Selection Back", 0);
+		SoundControlScript.getInstance ().playSound (SoundsName.CLICK);
+	}
+
+	public void setTotalBet(long bet){
+		decimal bil = new decimal(1000000000);
+		decimal mil = new decimal(1000000);
+		decimal thou = new decimal(1000);
+
+		if ((decimal) bet > bil) {
+			totalBetText.text = ((decimal)bet / bil).ToString ("C1") + "B";
+			totalBetText.text = totalBetText.text.Substring (1);
+		}
+		else if ((decimal) bet > mil) {
+			totalBetText.text = ((decimal)bet / mil).ToString ("C1") + "M";
+			totalBetText.text = totalBetText.text.Substring (1);
+		} else if ((decimal) bet > thou) {
+			totalBetText.text = ((decimal)bet / thou).ToString ("C1") + "K";
+			totalBetText.text = totalBetText.text.Substring (1);
+		} else {
+			totalBetText.text = ((decimal)bet).ToString ("C0");
+			totalBetText.text = totalBetText.text.Substring (1);
+		}
+	}
+	
+	void Awake () {
+		_ins = this;
+	}
+
+	// Use this for initialization
+	void Start () {
+	}
+
+	void Update () {
+	
+	}
+}
