@@ -32,6 +32,8 @@ public class GoogleContainer : MonoBehaviour {
 	void Start()
 	{
 		random = new System.Random();
+		RequestBanner();
+		RequestInterstitial();
 	}
 	
 	void Update()

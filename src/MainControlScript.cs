@@ -30,6 +30,7 @@ public class MainControlScript : MonoBehaviour,Control.IChangeSceneInterface {
 	}
 
 	void Start () {
+		GoogleAnalytics.getInstance ().StartSession ();
 		GoogleAnalytics.getInstance ().LogScreen (Control.Screens.MAIN);
 		SoundControlScript.getInstance ().adjustMusic ();
 		SoundControlScript.getInstance ().adjustSound ();

@@ -4,14 +4,6 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using Data;
 
-public enum PopupType
-{
-	NOTIFICATION,
-	MONEY_SELECTION,
-	INGAME_QUIT,
-	ENDGAME_RESULT,
-}
-
 public class PopupInformation
 {
 	public PopupType type;
@@ -374,6 +366,8 @@ public class PopupScript : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
+		gameObject.SetActive(false);
+
 		if (Data.SaveLoad.userData.coin < 10)
 		{
 			PopupScript.getInstance()
@@ -384,7 +378,5 @@ public class PopupScript : MonoBehaviour
 			Data.SaveLoad.Save();
 			UserBarScript.getInstance().refreshValues();
 		}
-
-		gameObject.SetActive(false);
 	}
 }

@@ -48,7 +48,7 @@ public class ScaleAnimation : MonoBehaviour {
 		functionArgs = args;
 		working = true;
 	}
-	public void startCycle(bool reverse, int count = 1, Tuple<DelayedFunctionDelegate, System.EventArgs>[] funcArgs = null){
+	public void startCycle(bool reverse, int count = 1, params Tuple<DelayedFunctionDelegate, System.EventArgs>[] funcArgs){
 		cycleFuncs = funcArgs;
 		cycleCount = count;
 		cycleFuncIndex = 0;

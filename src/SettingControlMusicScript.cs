@@ -3,11 +3,6 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using Data;
 
-public enum SettingControlType
-{
-	MUSIC, SOUND, SPEED
-}
-
 public class SettingControlScript : MonoBehaviour, IPointerClickHandler
 {
 	public SettingControlType type;

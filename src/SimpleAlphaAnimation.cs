@@ -50,7 +50,7 @@ public class SimpleAlphaAnimation : MonoBehaviour {
 		functionArgs = args;
 		working = true;
 	}
-	public void StartAnimationCycle(bool reverse, int count = 1, Data.Tuple<DelayedFunctionDelegate, System.EventArgs>[] funcArgs = null){
+	public void StartAnimationCycle(bool reverse, int count = 1, params Data.Tuple<DelayedFunctionDelegate, System.EventArgs>[] funcArgs){
 		cycleFuncs = funcArgs;
 		cycleCount = count;
 		cycleFuncIndex = 0;
