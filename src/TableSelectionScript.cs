@@ -130,6 +130,7 @@ public class TableSelectionScript : MonoBehaviour, IPointerClickHandler
         else
         {
             PopupScript.getInstance().initializeNotification("ERROR", "You do not have enough coins to play at this table.", false);
+            PopupScript.getInstance().show();
             return;
         }
         
