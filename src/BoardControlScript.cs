@@ -150,18 +150,19 @@ public class BoardControlScript : MonoBehaviour {
 	void nextTurn(){
 		if (turn == 0)
 			return;
-		if (state.generateChildren (turn).Count == 0) {
+		IList<Tree<StateActionPair>> children = state.generateChildren (turn);
+		if (children.Count == 0) {
 			finishGame (turn < 0, false);
 			return;
 		}
 		botTime = Time.time + botDelay;
 		if (turn > 0)
-			showForcedMoves ();
+			showForcedMoves (children);
 	}
 
 	// The pieces that must capture show it; during a multiple capture, only the capturing piece.
-	void showForcedMoves(){
-		foreach (Tree<StateActionPair> child in state.generateChildren (1)) {
+	void showForcedMoves(IList<Tree<StateActionPair>> children){
+		foreach (Tree<StateActionPair> child in children) {
 			BoardPieceScript piece = pieces [(int)child.value.action.piece.x, (int)child.value.action.piece.y];
 			if (child.value.action.isJump () && (jumping == null || piece == jumping))
 				piece.setForcedMove (true);
