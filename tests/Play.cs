@@ -71,9 +71,12 @@ public class Play
     public int[,] Layout()
     {
         int[,] layout = new int[8, 8];
-        for (int x = 0; x < 8; x++)
-            for (int y = 0; y < 8; y++)
-                layout[x, y] = Piece(x, y) == null ? 0 : Piece(x, y).color;
+        foreach (GameObject shown in scene.Visible().Values)
+        {
+            BoardPieceScript piece = shown.GetComponent<BoardPieceScript>();
+            if (piece != null)
+                layout[piece.x, piece.y] = piece.color;
+        }
         return layout;
     }
 
