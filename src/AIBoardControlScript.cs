@@ -68,11 +68,10 @@ public class AIBoardControlScript : MonoBehaviour
                 
                 node.value.h = Math.Max(node.value.h, result.value.h);
                 alpha = Math.Max(alpha, node.value.h);
+                node.addChildren(result);
                 
                 if (beta <= alpha)
                     break;
-                
-                node.addChildren(result);
             }
             
             return node;
@@ -96,11 +95,10 @@ public class AIBoardControlScript : MonoBehaviour
                 
                 node.value.h = Math.Min(node.value.h, result.value.h);
                 beta = Math.Min(beta, node.value.h);
+                node.addChildren(result);
                 
                 if (beta <= alpha)
                     break;
-                
-                node.addChildren(result);
             }
             
             return node;

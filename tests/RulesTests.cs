@@ -83,5 +83,14 @@ public class RulesTests
         layout[2, 4] = 1;
         action = bot.decideAction(layout, -1, 3);
         Assert.True(action.isJump());
+
+        layout = new int[8, 8];
+        layout[1, 1] = 1;
+        layout[7, 3] = 1;
+        layout[2, 2] = -1;
+        layout[5, 5] = -1;
+        layout[6, 4] = -2;
+        action = bot.decideAction(layout, -1, 2);
+        Assert.Equal("2_2>0_0", action.piece.x + "_" + action.piece.y + ">" + action.target.x + "_" + action.target.y);
     }
 }
