@@ -5,11 +5,16 @@ using Xunit;
 // The rules the board rests on, through State and the bot as the board calls them.
 public class RulesTests
 {
+    static string Name(Action action)
+    {
+        return action.piece.x + "_" + action.piece.y + ">" + action.target.x + "_" + action.target.y;
+    }
+
     static List<string> Moves(int[,] layout, int turn)
     {
         List<string> moves = new List<string>();
         foreach (Tree<StateActionPair> child in new State(layout).generateChildren(turn))
-            moves.Add(child.value.action.piece.x + "_" + child.value.action.piece.y + ">" + child.value.action.target.x + "_" + child.value.action.target.y);
+            moves.Add(Name(child.value.action));
         moves.Sort();
         return moves;
     }
@@ -78,7 +83,7 @@ public class RulesTests
                 if ((x + y) % 2 == 0 && (y < 3 || y > 4))
                     layout[x, y] = y < 3 ? 1 : -1;
         Action action = bot.decideAction(layout, -1, 3);
-        Assert.Contains(action.piece.x + "_" + action.piece.y + ">" + action.target.x + "_" + action.target.y, Moves(layout, -1));
+        Assert.Contains(Name(action), Moves(layout, -1));
 
         layout[2, 4] = 1;
         action = bot.decideAction(layout, -1, 3);
@@ -91,6 +96,6 @@ public class RulesTests
         layout[5, 5] = -1;
         layout[6, 4] = -2;
         action = bot.decideAction(layout, -1, 2);
-        Assert.Equal("2_2>0_0", action.piece.x + "_" + action.piece.y + ">" + action.target.x + "_" + action.target.y);
+        Assert.Equal("2_2>0_0", Name(action));
     }
 }
