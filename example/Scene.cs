@@ -315,7 +315,7 @@ public class Scene
     }
 
     // The piece standing on a square, as a tap there hits it.
-    static BoardPieceScript PieceAt(Dictionary<string, GameObject> visible, int x, int y)
+    public static BoardPieceScript PieceAt(Dictionary<string, GameObject> visible, int x, int y)
     {
         foreach (GameObject gameObject in visible.Values)
         {

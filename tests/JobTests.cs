@@ -162,7 +162,7 @@ public class JobTests
         Assert.Equal(Control.Screens.INGAME, MainControlScript.getInstance().currentScreen);
         play.Run("click 2_2", "click 3_3");
         Assert.True(Play.Board.isMoving());
-        Assert.Equal(0.25f, play.Piece(2, 2).GetComponent<SimpleMoveAnimation>().time);
+        Assert.Equal(0.25f, Scene.PieceAt(play.scene.Visible(), 2, 2).GetComponent<SimpleMoveAnimation>().time);
     }
 
     [Fact]

@@ -56,17 +56,6 @@ public class Play
         get { return BoardControlScript.getInstance(); }
     }
 
-    public BoardPieceScript Piece(int x, int y)
-    {
-        foreach (GameObject shown in scene.Visible().Values)
-        {
-            BoardPieceScript piece = shown.GetComponent<BoardPieceScript>();
-            if (piece != null && piece.x == x && piece.y == y)
-                return piece;
-        }
-        return null;
-    }
-
     // The pieces standing on the board: 1 and -1 men, 2 and -2 kings.
     public int[,] Layout()
     {
