@@ -92,7 +92,7 @@ public class AvatarSelectionAnimation : MonoBehaviour {
 			float deltaTargetAlphaPos = deltaTargetAlpha * (Time.fixedDeltaTime / time);
 			Vector3 deltaTargetScalePos = deltaTargetScale * (Time.fixedDeltaTime / time);
 
-			if (targetVel.magnitude < deltaTargetPos.magnitude) {			
+			if (targetVel.magnitude <= deltaTargetPos.magnitude) {			
 				finished = true;
 			}else {
 				avatar.typesImages [i].anchoredPosition += deltaTargetPos;

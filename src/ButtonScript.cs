@@ -24,7 +24,7 @@ public class ButtonScript : MonoBehaviour, IPointerClickHandler {
 			startMoney = bestTable.maxCoin;
 		} else
 			if(bestTable.minCoin + (bestTable.maxCoin - bestTable.minCoin)/2 < SaveLoad.userData.coin)
-				startMoney = (bestTable.minCoin + (bestTable.maxCoin - bestTable.minCoin)/2)/4;
+				startMoney = bestTable.minCoin + (bestTable.maxCoin - bestTable.minCoin)/2;
 			else
 				startMoney = bestTable.minCoin;
 		MainControlScript.getInstance ().playGame (bestTable, startMoney,Control.Screens.MAIN);

@@ -9,6 +9,7 @@ public class KeyControlScript : MonoBehaviour
     bool reset;
     bool firstButtonPressed;
     float timeOfFirstButton;
+    Control.Screens firstScreen;
 
     // Use this for initialization
     void Start()
@@ -56,9 +57,9 @@ public class KeyControlScript : MonoBehaviour
         {
             if (Time.time - timeOfFirstButton < 0.5f)
             {
-                // A quick second press on other screens is ignored, so a double tap goes back only
-                // once.
-                if (MainControlScript.getInstance().currentScreen == Control.Screens.MAIN)
+                // A quick second press is ignored unless the first was on the main screen, so a
+                // double tap goes back only once.
+                if (firstScreen == Control.Screens.MAIN)
                 {
                     // Double tap on main screen quits game
                     Application.Quit();
@@ -79,6 +80,7 @@ public class KeyControlScript : MonoBehaviour
         {
             firstButtonPressed = true;
             timeOfFirstButton = Time.time;
+            firstScreen = MainControlScript.getInstance().currentScreen;
 
             Back();
         }

@@ -20,7 +20,9 @@ public class SimpleAlphaAnimation : MonoBehaviour {
 	protected Data.Tuple<DelayedFunctionDelegate, System.EventArgs>[] cycleFuncs;
 	
 	public void StartAnimation(DelayedFunctionDelegate f = null, System.EventArgs args = null){
+		reverse = false;
 		cycle = false;
+		cycleCount = 0;
 		function = f;
 		functionArgs = args;
 		working = true;
@@ -46,6 +48,7 @@ public class SimpleAlphaAnimation : MonoBehaviour {
 	public void StartAnimationBackward(DelayedFunctionDelegate f = null, System.EventArgs args = null){
 		reverse = true;
 		cycle = false;
+		cycleCount = 0;
 		function = f;
 		functionArgs = args;
 		working = true;

@@ -41,6 +41,10 @@ public class JobTests
             black += square == -1 ? 1 : 0;
         }
         Assert.Equal((12, 12), (white, black));
+
+        play = new Play(null, player => player.coin = 200);
+        play.Run("click play_now", "wait 1");
+        Assert.Equal("110", play.Text("total_bet"));
     }
 
     [Fact]
@@ -172,7 +176,7 @@ public class JobTests
         play.Run("click settings_button", "wait 1", "type name_field Ada", "type name_field    ");
         Assert.Equal("Ada", play.Text("user_name"));
         Assert.True(play.Visible("avatar_selection_3"));
-        play.Run("click avatar_selection_2", "wait 1");
+        play.Run("click avatar_selection_0", "wait 1", "click avatar_selection_2", "wait 1");
         Assert.Equal(2, Data.SaveLoad.userData.picture_index);
 
         play = new Play(play.folder);
@@ -205,6 +209,9 @@ public class JobTests
         Assert.Equal(Control.Screens.MAIN, MainControlScript.getInstance().currentScreen);
         play.Run("click settings_button", "wait 1", "key escape", "wait 1");
         Assert.Equal(Control.Screens.MAIN, MainControlScript.getInstance().currentScreen);
+        play.Run("click tables", "wait 1", "key escape", "key escape", "wait 1");
+        Assert.Equal(Control.Screens.MAIN, MainControlScript.getInstance().currentScreen);
+        Assert.False(Host.quit);
         play.Run("key escape");
         Assert.False(Host.quit);
         play.Run("key escape");
