@@ -20,6 +20,7 @@ public class GoogleContainer : MonoBehaviour {
 		return _ins;
 	}
 	
+	private BannerView bannerView;
 	private InterstitialAd interstitial;
 	private System.Random random;
 	
@@ -41,12 +42,20 @@ public class GoogleContainer : MonoBehaviour {
 		
 	}
 	
+	void OnDestroy()
+	{
+		if (bannerView != null)
+			bannerView.Destroy();
+	}
+	
 	//banner ad on the top of the screen
 	public void RequestBanner()
 	{
 		string adUnitId = "YOUR_AD_UNIT_ID"; 
 		
-		BannerView bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
+		if (bannerView != null)
+			bannerView.Destroy();
+		bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
 		
 		AdRequest request = new AdRequest.Builder().Build();
 		

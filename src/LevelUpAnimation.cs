@@ -34,7 +34,7 @@ public class LevelUpAnimation : MonoBehaviour {
 		if (arrows.Count >= 4)
 			return;
 		var r = new System.Random ();
-		if (r.Next (100000) <= 750000 - arrows.Count * 150000) {
+		if (r.Next (1000000) <= 750000 - arrows.Count * 150000) {
 			var arrow = Instantiate (arrowPrefab, transform) as RectTransform;
 			arrow.anchoredPosition = range [0] +(range [1] - range [0]) * (float)r.NextDouble ();
 			arrow.GetComponent<SimpleMoveAnimation> ().from = arrow.anchoredPosition;

@@ -26,6 +26,8 @@ public class SimpleMoveAnimation : MonoBehaviour {
 		reverse = false;
 		function = f;
 		functionArgs = args;
+		if (function != null)
+			function (functionArgs);
 	}
 	public void backward(DelayedFunctionDelegate f = null, System.EventArgs args = null){
 		moving = true;

@@ -59,18 +59,14 @@ public class TopbarScript : MonoBehaviour,Control.IChangeSceneInterface {
 		decimal thou = new decimal(1000);
 
 		if ((decimal) opponent.coin > bil) {
-			opponentCoinText.text = ((decimal)opponent.coin / bil).ToString ("C1") + "B";
-			opponentCoinText.text = opponentCoinText.text.Substring (1);
+			opponentCoinText.text = ((decimal)opponent.coin / bil).ToString ("N1") + "B";
 		}
 		else if ((decimal) opponent.coin > mil) {
-			opponentCoinText.text = ((decimal)opponent.coin / mil).ToString ("C1") + "M";
-			opponentCoinText.text = opponentCoinText.text.Substring (1);
+			opponentCoinText.text = ((decimal)opponent.coin / mil).ToString ("N1") + "M";
 		} else if ((decimal) opponent.coin > thou) {
-			opponentCoinText.text = ((decimal)opponent.coin / thou).ToString ("C1") + "K";
-			opponentCoinText.text = opponentCoinText.text.Substring (1);
+			opponentCoinText.text = ((decimal)opponent.coin / thou).ToString ("N1") + "K";
 		} else {
-			opponentCoinText.text = ((decimal)opponent.coin).ToString ("C0");
-			opponentCoinText.text = opponentCoinText.text.Substring (1);
+			opponentCoinText.text = ((decimal)opponent.coin).ToString ("N0");
 		}
 
 		opponentLevelText.text = tableInfo.level.ToString ();
@@ -90,18 +86,14 @@ public class TopbarScript : MonoBehaviour,Control.IChangeSceneInterface {
 		decimal thou = new decimal(1000);
 
 		if ((decimal) bet > bil) {
-			totalBetText.text = ((decimal)bet / bil).ToString ("C1") + "B";
-			totalBetText.text = totalBetText.text.Substring (1);
+			totalBetText.text = ((decimal)bet / bil).ToString ("N1") + "B";
 		}
 		else if ((decimal) bet > mil) {
-			totalBetText.text = ((decimal)bet / mil).ToString ("C1") + "M";
-			totalBetText.text = totalBetText.text.Substring (1);
+			totalBetText.text = ((decimal)bet / mil).ToString ("N1") + "M";
 		} else if ((decimal) bet > thou) {
-			totalBetText.text = ((decimal)bet / thou).ToString ("C1") + "K";
-			totalBetText.text = totalBetText.text.Substring (1);
+			totalBetText.text = ((decimal)bet / thou).ToString ("N1") + "K";
 		} else {
-			totalBetText.text = ((decimal)bet).ToString ("C0");
-			totalBetText.text = totalBetText.text.Substring (1);
+			totalBetText.text = ((decimal)bet).ToString ("N0");
 		}
 	}
 	

@@ -17,21 +17,21 @@ public class Utility
         decimal thousands = new decimal(1000);
 
         // The comparisons are strict, so 2500 becomes 2.5K but exactly 1000 falls through to the
-        // plain format; Substring(1) drops the first character of the currency text.
+        // plain format.
         if (coin > billion)
         {
-            return string.Format("{0:C1}B", (decimal)coin / billion).Substring(1);
+            return string.Format("{0:N1}B", (decimal)coin / billion);
         }
         else if (coin > million)
         {
-            return string.Format("{0:C1}M", (decimal)coin / million).Substring(1);
+            return string.Format("{0:N1}M", (decimal)coin / million);
         }
         else if (coin > thousands)
         {
-            return string.Format("{0:C1}K", (decimal)coin / thousands).Substring(1);
+            return string.Format("{0:N1}K", (decimal)coin / thousands);
         }
 
-        return string.Format("{0:C0}", (decimal)coin).Substring(1);
+        return string.Format("{0:N0}", (decimal)coin);
     }
 
     public static long expCalculation(int level, bool win)

@@ -46,6 +46,11 @@ namespace GoogleMobileAds.Api
         {
             Console.WriteLine("Ads: banner " + adUnitId + " loaded at " + position);
         }
+
+        public void Destroy()
+        {
+            Console.WriteLine("Ads: banner " + adUnitId + " destroyed");
+        }
     }
 
     public class InterstitialAd
