@@ -54,20 +54,7 @@ public class TopbarScript : MonoBehaviour,Control.IChangeSceneInterface {
 	}
 
 	public void setOpponentInfo(Data.OpponentInfo opponent, Data.TableInfo tableInfo){
-		decimal bil = new decimal(1000000000);
-		decimal mil = new decimal(1000000);
-		decimal thou = new decimal(1000);
-
-		if ((decimal) opponent.coin > bil) {
-			opponentCoinText.text = ((decimal)opponent.coin / bil).ToString ("N1") + "B";
-		}
-		else if ((decimal) opponent.coin > mil) {
-			opponentCoinText.text = ((decimal)opponent.coin / mil).ToString ("N1") + "M";
-		} else if ((decimal) opponent.coin > thou) {
-			opponentCoinText.text = ((decimal)opponent.coin / thou).ToString ("N1") + "K";
-		} else {
-			opponentCoinText.text = ((decimal)opponent.coin).ToString ("N0");
-		}
+		opponentCoinText.text = Utility.FormatForCoin (opponent.coin);
 
 		opponentLevelText.text = tableInfo.level.ToString ();
 		opponentNameText.text = opponent.name;
@@ -81,20 +68,7 @@ public class TopbarScript : MonoBehaviour,Control.IChangeSceneInterface {
 	}
 
 	public void setTotalBet(long bet){
-		decimal bil = new decimal(1000000000);
-		decimal mil = new decimal(1000000);
-		decimal thou = new decimal(1000);
-
-		if ((decimal) bet > bil) {
-			totalBetText.text = ((decimal)bet / bil).ToString ("N1") + "B";
-		}
-		else if ((decimal) bet > mil) {
-			totalBetText.text = ((decimal)bet / mil).ToString ("N1") + "M";
-		} else if ((decimal) bet > thou) {
-			totalBetText.text = ((decimal)bet / thou).ToString ("N1") + "K";
-		} else {
-			totalBetText.text = ((decimal)bet).ToString ("N0");
-		}
+		totalBetText.text = Utility.FormatForCoin (bet);
 	}
 	
 	void Awake () {
