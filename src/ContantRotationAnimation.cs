@@ -10,6 +10,6 @@ public class ContantRotationAnimation : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		transform.Rotate (0f, 0f, 360f*Time.deltaTime * (reverse?-1:1) / (float)time);
+		transform.Rotate (0f, 0f, 360f*Time.deltaTime * (reverse?-1:1) / time);
 	}
 }

@@ -132,7 +132,7 @@ public class PopupScript : MonoBehaviour
 		// make it match multiple of 10;
 
 		int value = ((int) (moneySelectionSlider.value / 10)) * 10;
-		long _coin = ((long) ((Data.SaveLoad.userData.coin / 10) * 10));
+		long _coin = (Data.SaveLoad.userData.coin / 10) * 10;
 
 		if (value > Data.SaveLoad.userData.coin)
 		{

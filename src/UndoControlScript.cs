@@ -42,7 +42,7 @@ public class UndoControlScript : MonoBehaviour {
 	}
 	
 	public void restart(){
-	undoCount = (int)System.Math.Ceiling(System.Math.Min(30d, (double)SaveLoad.userData.getLevel()) / 10d);
+	undoCount = (int)System.Math.Ceiling(System.Math.Min(30d, SaveLoad.userData.getLevel()) / 10d);
 		UserBarScript.getInstance ().refreshUndoCount (undoCount);
 		turn = 0;
 		actionStack.Clear ();

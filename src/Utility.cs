@@ -20,18 +20,18 @@ public class Utility
         // plain format.
         if (coin > billion)
         {
-            return string.Format("{0:N1}B", (decimal)coin / billion);
+            return string.Format("{0:N1}B", coin / billion);
         }
         else if (coin > million)
         {
-            return string.Format("{0:N1}M", (decimal)coin / million);
+            return string.Format("{0:N1}M", coin / million);
         }
         else if (coin > thousands)
         {
-            return string.Format("{0:N1}K", (decimal)coin / thousands);
+            return string.Format("{0:N1}K", coin / thousands);
         }
 
-        return string.Format("{0:N0}", (decimal)coin);
+        return string.Format("{0:N0}", coin);
     }
 
     public static long expCalculation(int level, bool win)
