@@ -38,8 +38,8 @@ public class AllowedMoveScript : MonoBehaviour, IPointerClickHandler
     {
         if (!highlighted) return;
 
-        int x = gameObject.name[0] - 48;
-        int y = gameObject.name[2] - 48;
+        int x = gameObject.name[0] - '0';
+        int y = gameObject.name[2] - '0';
         boardControlScript.movePiece(x, y);
     }
     

@@ -247,17 +247,17 @@ public class State : System.ICloneable
             }
         }
         
-        IList<Tree<StateActionPair>> results2 = new List<Tree<StateActionPair>>();
+        IList<Tree<StateActionPair>> shuffled = new List<Tree<StateActionPair>>();
         System.Random rand = new System.Random(DateTime.Now.Millisecond);
         
         while (results.Count > 0)
         {
             StateActionPair item = results[rand.Next() % results.Count];
-            results2.Add(new Tree<StateActionPair>(item));
+            shuffled.Add(new Tree<StateActionPair>(item));
             results.Remove(item);
         }
         
-        return results2;
+        return shuffled;
     }
 
     public object Clone()
